@@ -26,12 +26,19 @@ public class JobTests
         }
     }
 
+    /// <summary>
+    /// The scene's object of that name, active or not.
+    /// </summary>
+    private static GameObject Named (string name) {
+        return Engine.Objects.First(o => o.name == name);
+    }
+
     private static T Get<T> (string name) where T : Component {
-        return Engine.Objects.First(o => o.name == name).GetComponent<T>();
+        return Named(name).GetComponent<T>();
     }
 
     private static bool Active (string name) {
-        return Engine.Objects.First(o => o.name == name).activeSelf;
+        return Named(name).activeSelf;
     }
 
     private static bool InputOn () {
@@ -75,7 +82,7 @@ public class JobTests
     public void TransitionMovesTheCameraWhileFon2IsOpaque () {
         Scene();
         Frames(1);
-        Engine.Objects.First(o => o.name == "HintAlert").SetActive(true);
+        Named("HintAlert").SetActive(true);
         GameObject.Find("Main Camera").SendMessage("EditorCam");
         Assert.False(Get<Drop>("Main Camera").enabled || Get<Drag>("Main Camera").enabled || Get<ClickOptions>("Main Camera").enabled);
         int before = 0;
@@ -99,7 +106,7 @@ public class JobTests
         Scene();
         PlayerPrefs.SetInt("LevelCounter", 25);
         Frames(1);
-        Engine.Objects.First(o => o.name == "CompleteAlert").SetActive(true);
+        Named("CompleteAlert").SetActive(true);
         Get<CameraController>("Main Camera").show = true;
         Get<ClickOptions>("Main Camera").nc = 7;
         Travel("MainMenuCam");
@@ -220,7 +227,7 @@ public class JobTests
     public void HelpTextTypesOneCharacterAFrameAndRestartsWhenReopened () {
         Scene();
         Frames(1);
-        GameObject help = Engine.Objects.First(o => o.name == "Help5");
+        GameObject help = Named("Help5");
         help.SetActive(true);
         Frames(4);
         TextMesh mesh = help.GetComponent<TextMesh>();
