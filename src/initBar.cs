@@ -14,13 +14,13 @@ public class initBar : UnityEngine.MonoBehaviour
         if (init == 1) {
             animator.SetBool("initStart", false);
             animator.SetBool("initFinish", true);
-            ((Component) this.TextWriter).SendMessage("Error");
+            TextWriter.SendMessage("Error");
         }
 
     }
 
     public virtual void  Awake () {
-        animator = (Animator) ((Component) this).GetComponent(typeof(Animator));
+        animator = (Animator) GetComponent(typeof(Animator));
     }
 
     public virtual void  Start () {

@@ -12,13 +12,13 @@ public class rot_inside : UnityEngine.MonoBehaviour
     public float timer;
     public virtual void  Start () {
         angle = transform.rotation.eulerAngles.z;
-        time = ((float)2F);
+        time = 2F;
     }
 
     public virtual void  Update () {
         time = Time.deltaTime;
         // Rotate takes its angle in degrees, so passing deltaTime gives about 1 degree per second,
         // which depends on frame rate.
-        transform.Rotate(new Vector3(((float)0F), ((float)0F), ((float)- 1F)), time);
+        transform.Rotate(new Vector3(0F, 0F, -1F), time);
     }
 }

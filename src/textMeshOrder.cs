@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 public class textMeshOrder : UnityEngine.MonoBehaviour
 {
     public virtual void  Start () {
-        ((TextMesh) ((Component) this).gameObject.GetComponent(typeof(TextMesh)) ).GetComponent<Renderer> ().sortingLayerID = 1;
+        ((TextMesh) GetComponent(typeof(TextMesh)) ).GetComponent<Renderer> ().sortingLayerID = 1;
     }
 
     public virtual void  Update () {

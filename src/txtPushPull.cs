@@ -54,24 +54,23 @@ public class txtPushPull : UnityEngine.MonoBehaviour
 
         // newText is still empty at this point, so the mesh starts blank and Update fills it in.
         Write();
-        ((TextMesh) ((Component) this).gameObject.GetComponent(typeof(TextMesh)) ).text = newText;
-        ((TextMesh) ((Component) this).gameObject.GetComponent(typeof(TextMesh)) ).GetComponent<Renderer> ().sortingLayerID = 1;
-        ((TextMesh) ((Component) this).gameObject.GetComponent(typeof(TextMesh)) ).GetComponent<Renderer> ().sortingOrder = 1;
+        ((TextMesh) GetComponent(typeof(TextMesh)) ).text = newText;
+        ((TextMesh) GetComponent(typeof(TextMesh)) ).GetComponent<Renderer> ().sortingLayerID = 1;
+        ((TextMesh) GetComponent(typeof(TextMesh)) ).GetComponent<Renderer> ().sortingOrder = 1;
     }
 
     public virtual void  Update () {
-        bool flag = true;
-        if (write == flag) {
+        if (write) {
             if (counter != strArr.Length) {
                 timer += Time.deltaTime;
             }
 
             // A 0.005 s threshold is shorter than a frame, so in practice one character is added
             // per frame.
-            if (timer > ((float)0.005F) && counter != strArr.Length) {
-                timer = ((float)0F);
+            if (timer > 0.005F && counter != strArr.Length) {
+                timer = 0F;
                 newText = newText + strArr[counter];
-                ((TextMesh) ((Component) this).gameObject.GetComponent(typeof(TextMesh)) ).text = newText;
+                ((TextMesh) GetComponent(typeof(TextMesh)) ).text = newText;
                 counter++;
             }
 
@@ -95,7 +94,7 @@ public class txtPushPull : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  OnDisable () {
         newText = string.Empty;
-        ((TextMesh) ((Component) this).gameObject.GetComponent(typeof(TextMesh)) ).text = string.Empty;
+        ((TextMesh) GetComponent(typeof(TextMesh)) ).text = string.Empty;
         counter = 0;
     }
 }
