@@ -33,46 +33,44 @@ public class CameraController : UnityEngine.MonoBehaviour
     public bool show;
     public Transform Dialog;
     public virtual void  Start () {
-        bool flag = true;
         speed = 1;
-        scrH = ((float)Screen.height);
-        scrW = ((float)Screen.width);
+        scrH = Screen.height;
+        scrW = Screen.width;
         // Uses the longer-to-shorter side ratio, so portrait and landscape screens give the same
         // size; a square screen skips both branches and leaves OrthoSize at its serialized value
         // before the clamp.
         if (scrH > scrW) {
-            OrthoSize = ((float)scrH / (float)scrW * (float)3.7F);
+            OrthoSize = scrH / scrW * 3.7F;
         }
 
         if (scrH < scrW) {
-            OrthoSize = ((float)scrW / (float)scrH * (float)3.7F);
+            OrthoSize = scrW / scrH * 3.7F;
         }
 
         // Worked numbers: 1920x1080 gives 1.78 * 3.7 = 6.58, which is above 6.5 and becomes 6.7;
         // 4:3 gives 4.93 and is raised to 6.4. Values from 6.4 to 6.5 are kept as they are.
         if (OrthoSize < 6.4F) {
-            OrthoSize = ((float)6.4F);
+            OrthoSize = 6.4F;
         } else if(OrthoSize > 6.5F) {
-            OrthoSize = ((float)6.7F);
+            OrthoSize = 6.7F;
         }
 
         Camera.main.orthographicSize = OrthoSize;
         camPos = "null";
         // Only the key's presence matters here, not the stored value.
-        if (PlayerPrefs.HasKey("ShowDialog") == flag) {
+        if (PlayerPrefs.HasKey("ShowDialog")) {
             Dialog.gameObject.SetActive(true);
         }
 
     }
 
     public virtual void  Update () {
-        bool flag = true;
         // Fade-in phase. FadeTimer runs from 0 to 1 at 1.4 * speed per second, so at speed 1 the
         // fade takes about 0.71 s.
-        if (fallOn == flag && FadeAlpha < 255) {
-            FadeTimer += Time.deltaTime * ((float)1.4F) * speed;
-            FadeAlpha = ((int)(Mathf.Lerp(((float)0F), ((float)255F), FadeTimer)));
-            ((SpriteRenderer) ((Component) Fon2).GetComponent(typeof(SpriteRenderer)) ).color = new Color32(((byte)15), ((byte)19), ((byte)22), ((byte)FadeAlpha));
+        if (fallOn && FadeAlpha < 255) {
+            FadeTimer += Time.deltaTime * 1.4F * speed;
+            FadeAlpha = (int) Mathf.Lerp(0F, 255F, FadeTimer);
+            ((SpriteRenderer) Fon2.GetComponent(typeof(SpriteRenderer)) ).color = new Color32(15, 19, 22, (byte) FadeAlpha);
             // The camera moves only once the overlay is fully opaque, so the jump is never seen.
             // FadeTimer is reset so the fade-out starts again from 0.
             if (FadeAlpha >= 255) {
@@ -86,18 +84,18 @@ public class CameraController : UnityEngine.MonoBehaviour
 
         // Fade-out phase. Because fallOn is now false, this branch takes over on the next frame,
         // and the per-arrival logic below runs once, on the frame the alpha reaches 0.
-        if (fallOn == false && FadeAlpha > 0) {
-            FadeTimer += Time.deltaTime * ((float)1.4F) * speed;
-            FadeAlpha = ((int)(Mathf.Lerp(((float)255F), ((float)0F), FadeTimer)));
-            ((SpriteRenderer) ((Component) Fon2).GetComponent(typeof(SpriteRenderer)) ).color = new Color32(((byte)15), ((byte)19), ((byte)22), ((byte)FadeAlpha));
+        if (!fallOn && FadeAlpha > 0) {
+            FadeTimer += Time.deltaTime * 1.4F * speed;
+            FadeAlpha = (int) Mathf.Lerp(255F, 0F, FadeTimer);
+            ((SpriteRenderer) Fon2.GetComponent(typeof(SpriteRenderer)) ).color = new Color32(15, 19, 22, (byte) FadeAlpha);
             if (FadeAlpha == 0) {
-                if (clear == false) {
-                    ((Component) HintAlert).gameObject.SetActive(false);
+                if (!clear) {
+                    HintAlert.gameObject.SetActive(false);
                 }
 
                 // clear is set only by MainMenuCam, so this level reset happens only when arriving
                 // at the main menu.
-                if (clear == flag) {
+                if (clear) {
                     GameObject[] nodes = GameObject.FindGameObjectsWithTag("Node");
                     {
                         foreach (GameObject node in nodes) {
@@ -110,8 +108,8 @@ public class CameraController : UnityEngine.MonoBehaviour
                         foreach (GameObject con in conectors) {
                             // A connector whose name equals the current LevelCounter value as text
                             // gets the highlight colour.
-                            if (string.Empty + PlayerPrefs.GetInt("LevelCounter") == (con).name) {
-                                ((SpriteRenderer) con.GetComponent(typeof(SpriteRenderer)) ).color = new Color32(((byte)188), ((byte)215), ((byte)0), ((byte)255));
+                            if (PlayerPrefs.GetInt("LevelCounter").ToString() == con.name) {
+                                ((SpriteRenderer) con.GetComponent(typeof(SpriteRenderer)) ).color = new Color32(188, 215, 0, 255);
                             }
 
                             // This is sent once per connector inside the loop, so it is not sent
@@ -132,7 +130,7 @@ public class CameraController : UnityEngine.MonoBehaviour
                 // none has started since the last menu visit, "2" means one has just started, and
                 // "3" means the next arrival may re-enable input.
                 if (((ClickOptions) ((Component) this).gameObject.GetComponent(typeof(ClickOptions)) ).nc == 1 && camPos == "null") {
-                    ((Component) ((AllTutorials) GameObject.Find("AllTutorials").GetComponent(typeof(AllTutorials)) ).MainObjective).gameObject.SetActive(true);
+                    ((AllTutorials) GameObject.Find("AllTutorials").GetComponent(typeof(AllTutorials)) ).MainObjective.gameObject.SetActive(true);
                     camPos = "2";
                 }
 
@@ -189,7 +187,7 @@ public class CameraController : UnityEngine.MonoBehaviour
 
                 if (((ClickOptions) ((Component) this).gameObject.GetComponent(typeof(ClickOptions)) ).nc == 32 && camPos == "null") {
                     if (!PlayerPrefs.HasKey("Tutor5")) {
-                        ((Component) ((Tutorial5Panel) GameObject.Find("T5").GetComponent(typeof(Tutorial5Panel)) ).T5).gameObject.SetActive(true);
+                        ((Tutorial5Panel) GameObject.Find("T5").GetComponent(typeof(Tutorial5Panel)) ).T5.gameObject.SetActive(true);
                         camPos = "2";
                         PlayerPrefs.SetInt("Tutor5", 1);
                         PlayerPrefs.Save();
@@ -269,15 +267,15 @@ public class CameraController : UnityEngine.MonoBehaviour
         GameObject[] dells = GameObject.FindGameObjectsWithTag("Obj");
         {
             foreach (GameObject dell in dells) {
-                Destroy(dell.gameObject);
+                Destroy(dell);
             }
         }
 
-        ((Component) CompleteAlert).gameObject.SetActive(false);
+        CompleteAlert.gameObject.SetActive(false);
         dells = GameObject.FindGameObjectsWithTag("Unit");
         {
             foreach (GameObject dell in dells) {
-                Destroy(dell.gameObject);
+                Destroy(dell);
             }
         }
 
@@ -285,8 +283,8 @@ public class CameraController : UnityEngine.MonoBehaviour
         {
             foreach (GameObject dell in dells) {
                 // OUTBlock is the one Block that survives a clear.
-                if ((dell).name != "OUTBlock") {
-                    Destroy(dell.gameObject);
+                if (dell.name != "OUTBlock") {
+                    Destroy(dell);
                 }
             }
         }
@@ -294,16 +292,15 @@ public class CameraController : UnityEngine.MonoBehaviour
     }
 
     public virtual void  ShowHintPoints () {
-        bool flag = true;
         // show works as a one-shot flag: the hint alert opens at most once each time it is set.
-        if (show == flag) {
+        if (show) {
             show = false;
-            ((Component) HintAlert).gameObject.SetActive(true);
+            HintAlert.gameObject.SetActive(true);
         }
 
     }
 
     public virtual void  ShowDialog () {
-        ((Component) Dialog).gameObject.SetActive(true);
+        Dialog.gameObject.SetActive(true);
     }
 }
