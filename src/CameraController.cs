@@ -103,9 +103,9 @@ public class CameraController : UnityEngine.MonoBehaviour
                         }
                     }
 
-                    GameObject[] conectors = GameObject.FindGameObjectsWithTag("Connector");
+                    GameObject[] connectors = GameObject.FindGameObjectsWithTag("Connector");
                     {
-                        foreach (GameObject con in conectors) {
+                        foreach (GameObject con in connectors) {
                             // A connector whose name equals the current LevelCounter value as text
                             // gets the highlight colour.
                             if (PlayerPrefs.GetInt("LevelCounter").ToString() == con.name) {
@@ -264,27 +264,27 @@ public class CameraController : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  Clear () {
         Destroy(GameObject.FindWithTag("Level"));
-        GameObject[] dells = GameObject.FindGameObjectsWithTag("Obj");
+        GameObject[] toDestroy = GameObject.FindGameObjectsWithTag("Obj");
         {
-            foreach (GameObject dell in dells) {
-                Destroy(dell);
+            foreach (GameObject item in toDestroy) {
+                Destroy(item);
             }
         }
 
         CompleteAlert.gameObject.SetActive(false);
-        dells = GameObject.FindGameObjectsWithTag("Unit");
+        toDestroy = GameObject.FindGameObjectsWithTag("Unit");
         {
-            foreach (GameObject dell in dells) {
-                Destroy(dell);
+            foreach (GameObject item in toDestroy) {
+                Destroy(item);
             }
         }
 
-        dells = GameObject.FindGameObjectsWithTag("Block");
+        toDestroy = GameObject.FindGameObjectsWithTag("Block");
         {
-            foreach (GameObject dell in dells) {
+            foreach (GameObject item in toDestroy) {
                 // OUTBlock is the one Block that survives a clear.
-                if (dell.name != "OUTBlock") {
-                    Destroy(dell);
+                if (item.name != "OUTBlock") {
+                    Destroy(item);
                 }
             }
         }
